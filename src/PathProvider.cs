@@ -87,10 +87,10 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
         private string GetFormattedResultPath(string path, string parameter)
         {
             // The path is quoted only when a parameter follows it. The parameter is appended
-            // without a leading space, because SetProgramPathAndParam has already trimmed it.
+            // after one space, because SetProgramPathAndParam has trimmed its leading spaces.
             if (!string.IsNullOrEmpty(parameter))
             {
-                return string.Format("\"{0}\"{1}", path, parameter);
+                return string.Format("\"{0}\" {1}", path, parameter);
             }
             else
             {

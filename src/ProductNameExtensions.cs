@@ -3,7 +3,7 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
     public static class ProductNameExtensions
     {
         /// <summary>
-        /// Cuts any name containing a listed product down to that product's length, e.g. "Proteome
+        /// Cuts any name containing a listed product down to that product, e.g. "Proteome
         /// Discoverer 2.5" becomes "Proteome Discoverer".
         /// </summary>
         public static string ToPureProductName(this string productName)
@@ -14,10 +14,7 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
             {
                 if (productName.Contains(product))
                 {
-                    // Removes from the product's length onward, so this is correct only when the
-                    // product name sits at the start; a name with leading text keeps a wrong
-                    // prefix.
-                    pureName = productName.Remove(product.Length, productName.Length - product.Length);
+                    pureName = product;
                     break;
                 }
             }

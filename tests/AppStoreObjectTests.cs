@@ -51,6 +51,7 @@ public class AppStoreObjectTests
 
     [Theory]
     [InlineData("Proteome Discoverer 2.5")]
+    [InlineData("Brimerel Proteome Discoverer 2.5")]
     public void Update_DropsInstalled_PutsUpgradesFirst(string installedName)
     {
         var store = Load(

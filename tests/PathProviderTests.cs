@@ -16,6 +16,7 @@ public class PathProviderTests
 
     [Theory]
     [InlineData("{0}", null, "{0}")]
+    [InlineData("\"{0}\"  -market pharma", "Pharma", "\"{0}\" -market pharma")]
     public void ExistingFile_ResolvesToItsPath(string applicationPath, string market, string expected)
     {
         var exe = NewExe();
