@@ -97,10 +97,12 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
             // DTDs are refused and no external resolver is used, so the XML cannot pull in outside
             // entities.
             var readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
-            var appStoreInfos = (AppStoreInfos)serializer.Deserialize(XmlReader.Create(stream, readerSettings));
-            // If deserialization throws, this Close is skipped and the file stays open.
-            stream.Close();
-            return appStoreInfos;
+            // The reader and the file are closed even when deserialization throws.
+            using (stream)
+            using (var reader = XmlReader.Create(stream, readerSettings))
+            {
+                return (AppStoreInfos)serializer.Deserialize(reader);
+            }
         }
 
         /// <summary>

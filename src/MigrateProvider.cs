@@ -53,9 +53,8 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
         {
             if (string.IsNullOrEmpty(currentTabLine))
             {
-                // With no line marked current, the result is 0. GetTabNames never passes -2
-                // through this method.
-                return 0;
+                // With no line marked current, the app library is the current tab.
+                return -2;
             }
             //curTabId = -2 for app library, -1 for app store
             string idPath = "id = \"Tab";
@@ -196,7 +195,7 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
                     }
                 }
                 // Only the first line marked current is used. With none, GetCurrentTabId returns
-                // 0, not -2.
+                // -2, the app library.
                 current = GetCurrentTabId(allLines.FirstOrDefault(x => x.Contains(currentTabTag)));
             }
             return new AllAppTabInfos { Current = current, TabInfos = tabInfos };

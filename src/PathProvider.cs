@@ -190,7 +190,7 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
                                         WshShell obj = (WshShell)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8")));
 
                                         var linkDestiny = (IWshShortcut)(obj.CreateShortcut(linkPathName));
-                                        if (File.Exists(linkDestiny.TargetPath) && Path.GetFileName(linkDestiny.TargetPath) == exeName)
+                                        if (File.Exists(linkDestiny.TargetPath) && string.Equals(Path.GetFileName(linkDestiny.TargetPath), exeName, StringComparison.OrdinalIgnoreCase))
                                         {
                                             _logger?.LogInformation("linkPathName match = " + exeName);
                                             //get product version from file
@@ -199,9 +199,8 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
                                             if ((productVersionFromFile != null) && (productVersionFromFile.StartsWith(ProductVersion)))
                                             {
                                                 resultPath = GetFormattedResultPath(linkDestiny.TargetPath, ProgramParam);
-                                                // The break leaves only the inner loop, so the
-                                                // search continues in later folders and a later
-                                                // match can overwrite this result.
+                                                // The break leaves the inner loop; the outer
+                                                // loop then stops at the first match too.
                                                 break;
                                             }
                                             else if ((productVersionFromFile == null) && (string.IsNullOrWhiteSpace(ProductVersion)))
@@ -217,6 +216,10 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
                                         _logger?.LogWarning("PathProvider - invalid path found " + linkPathName + " " + ex);
                                     }
                                 }
+                            }
+                            if (!string.IsNullOrEmpty(resultPath))
+                            {
+                                break;
                             }
                         }
                     }
