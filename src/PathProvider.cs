@@ -187,25 +187,25 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
                                     {
                                         // A new Windows Script Host shell is created for every
                                         // shortcut. It is used to read where the shortcut points.
-                                        WshShell obj = (WshShell)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8")));
+                                        WshShell shell = (WshShell)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8")));
 
-                                        var linkDestiny = (IWshShortcut)(obj.CreateShortcut(linkPathName));
-                                        if (File.Exists(linkDestiny.TargetPath) && string.Equals(Path.GetFileName(linkDestiny.TargetPath), exeName, StringComparison.OrdinalIgnoreCase))
+                                        var shortcut = (IWshShortcut)shell.CreateShortcut(linkPathName);
+                                        if (File.Exists(shortcut.TargetPath) && string.Equals(Path.GetFileName(shortcut.TargetPath), exeName, StringComparison.OrdinalIgnoreCase))
                                         {
                                             _logger?.LogInformation("linkPathName match = " + exeName);
                                             //get product version from file
-                                            var productVersionFromFile = FileVersionInfo.GetVersionInfo(linkDestiny.TargetPath).ProductVersion;
+                                            var productVersionFromFile = FileVersionInfo.GetVersionInfo(shortcut.TargetPath).ProductVersion;
 
                                             if ((productVersionFromFile != null) && (productVersionFromFile.StartsWith(ProductVersion)))
                                             {
-                                                resultPath = GetFormattedResultPath(linkDestiny.TargetPath, ProgramParam);
+                                                resultPath = GetFormattedResultPath(shortcut.TargetPath, ProgramParam);
                                                 // The break leaves the inner loop; the outer
                                                 // loop then stops at the first match too.
                                                 break;
                                             }
                                             else if ((productVersionFromFile == null) && (string.IsNullOrWhiteSpace(ProductVersion)))
                                             {
-                                                resultPath = GetFormattedResultPath(linkDestiny.TargetPath, ProgramParam);
+                                                resultPath = GetFormattedResultPath(shortcut.TargetPath, ProgramParam);
                                                 break;
                                             }
                                         }
