@@ -63,8 +63,8 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
                 var appStoreId = TagProvider.AppStoreStartId;
                 foreach (var appStoreInfo in appStoreInfos.AppStoreInfoList)
                 {
-                    appStoreInfo.Tag = string.Format("{0}", appLibId++);
-                    appStoreInfo.StoreTag = string.Format("{0}", appStoreId++);
+                    appStoreInfo.Tag = (appLibId++).ToString();
+                    appStoreInfo.StoreTag = (appStoreId++).ToString();
                 }
 
                 foreach (var appStoreInfo in appStoreInfos.AppLibAvailableOrderedList)

@@ -94,7 +94,7 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
             }
             else
             {
-                return string.Format("{0}", path);
+                return path;
             }
         }
 
