@@ -65,11 +65,11 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
             if (idIndex > 0)
             {
                 idIndex += idPath.Length;
-                var temp = currentTabLine.Substring(idIndex);
-                int tagEnd = temp.IndexOf("\"", StringComparison.Ordinal);
+                var idTabInfo = currentTabLine.Substring(idIndex);
+                int tagEnd = idTabInfo.IndexOf("\"", StringComparison.Ordinal);
                 // This throws if the closing quote is missing or the text between the quotes is
                 // not numeric.
-                tabId = Convert.ToInt32(temp.Substring(0, tagEnd));
+                tabId = Convert.ToInt32(idTabInfo.Substring(0, tagEnd));
             }
             else
             {
