@@ -26,7 +26,7 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
             {
                 // Types "1" and "2" mark apps the user can install. A null Type throws here.
                 return AppStoreInfoList.Where(x => (x.Type.Equals("1") || x.Type.Equals("2")) &&
-                                                   !string.IsNullOrEmpty(x.DisplayName)).ToList()
+                                                   !string.IsNullOrEmpty(x.DisplayName))
                                                    .OrderBy(x => x.DisplayName).ToList();
             }
         }
@@ -45,7 +45,7 @@ namespace BrimerelFisher.Xcalibur.AppLibrary
             get
             {
                 return AppStoreInfoList.Where(x => (x.Type.Equals("1") || x.Type.Equals("2")) &&
-                                                   !string.IsNullOrEmpty(x.Description)).ToList()
+                                                   !string.IsNullOrEmpty(x.Description))
                                                    .OrderBy(x => x.Description).ToList();
             }
         }
